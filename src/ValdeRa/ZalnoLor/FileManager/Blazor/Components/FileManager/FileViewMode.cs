@@ -1,0 +1,7 @@
+namespace ValdeRa.ZalnoLor.FileManager.Blazor.Components.FileManager;
+
+public enum FileViewMode
+{
+    LargeIcons,
+    Details,
+}
