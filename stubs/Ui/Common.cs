@@ -9,7 +9,7 @@ public class SbIcon : SbComponentBase
 {
     private static readonly Dictionary<string, string> symbols = new()
     {
-        ["folder"] = "📁", ["paperclip"] = "📎", ["file"] = "📄", ["image"] = "🖼", ["up"] = "⬆",
+        ["folder"] = "📁", ["paperclip"] = "📎", ["file"] = "📄", ["up"] = "⬆",
     };
 
     [Parameter] public string Name { get; set; } = "";

@@ -5,9 +5,9 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace ValdeRa.VelneNix.Components;
 
-public enum SbColor { Default, Primary, Secondary, Success, Info, Warning, Danger, Muted }
+public enum SbColor { Default, Primary, Secondary, Success, Info, Danger, Muted }
 
-public enum SbSize { Small, Medium, Large }
+public enum SbSize { Medium, Small }
 
 public abstract class SbComponentBase : ComponentBase
 {

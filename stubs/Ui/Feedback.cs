@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace ValdeRa.VelneNix.Components.Feedback;
 
-public enum SbAlertSeverity { Info, Success, Warning, Error }
+public enum SbAlertSeverity { Info }
 
 public class SbAlert : SbComponentBase
 {
